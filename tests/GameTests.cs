@@ -23,6 +23,22 @@ public class GameTests
     static int Count(string name) => Engine.live.Count(g => g.name == name);
 
     [Fact]
+    public void TheStartsGameGoesFromMenuToAKill()
+    {
+        Program.BuildScenes();
+        SceneManager.LoadScene("Menu");
+        Object.FindObjectOfType<play_scene>().LoadScene();
+        var spawner = Object.FindObjectOfType<enemnyspawner>();
+        spawner.minXPosition = spawner.maxXPosition = 0;
+        for (int frame = 0; frame < 21; frame++) Engine.Frame(0.1f);
+        Assert.Equal(1, Count("Enemy(Clone)"));
+        Engine.Frame(0.1f, "space");
+        for (int frame = 0; frame < 10; frame++) Engine.Frame(0.1f);
+        Assert.Equal(0, Count("Enemy(Clone)") + Count("Bullet(Clone)"));
+        Assert.Equal("immegrants killed: 1", Object.FindObjectOfType<TextMeshProUGUI>().text);
+    }
+
+    [Fact]
     public void SpaceFiresOneBulletAPressAtTheOffset()
     {
         var gun = Make<createbulletsometrhing>();
