@@ -83,8 +83,13 @@ public class doesnmatterbnullet : MonoBehaviour
         // Check if the bullet collides with an enemy
         if (collision.gameObject.CompareTag("enemy"))
         {
-            // This path fires for non-trigger contacts and does not add a kill, so only trigger
-            // hits are counted.
+            // Find the killcounter script in the scene and increment the kill count
+            immegrentkillcount killCounter = FindObjectOfType<immegrentkillcount>();
+            if (killCounter != null)
+            {
+                killCounter.AddKill();  // Increment the kill count
+            }
+
             Debug.Log("Hit enemy! Destroying bullet and enemy.");
             // Destroy both the bullet and the enemy
             Destroy(collision.gameObject); // Destroy enemy

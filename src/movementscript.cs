@@ -43,7 +43,6 @@ public class movementscript : MonoBehaviour
         }
 
         
-        // A diagonal input has magnitude about 1.41, so diagonal speed is about 7.07 instead of 5.
-        playerRigidBody.linearVelocity = moveValue * moveSpeed;
+        playerRigidBody.linearVelocity = moveValue.normalized * moveSpeed;
     }
 }

@@ -123,6 +123,7 @@ namespace UnityEngine
         public float x, y;
         public static Vector2 zero => new Vector2();
         public float magnitude => (float)System.Math.Sqrt(x * x + y * y);
+        public Vector2 normalized => magnitude > 0 ? this * (1 / magnitude) : zero;
         public static Vector2 operator *(Vector2 a, float d) => new Vector2 { x = a.x * d, y = a.y * d };
         public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
     }

@@ -76,7 +76,7 @@ public class GameTests
     [Theory]
     [InlineData(true, "enemy", 1, 0)]
     [InlineData(true, "Untagged", 0, 2)]
-    [InlineData(false, "enemy", 0, 0)]
+    [InlineData(false, "enemy", 1, 0)]
     public void BulletMeetingAnObject(bool trigger, string tag, int kills, int left)
     {
         var text = Make<TextMeshProUGUI>("counter");
@@ -144,12 +144,13 @@ public class GameTests
         var body = Make<Rigidbody2D>();
         body.gameObject.AddComponent<movementscript>();
         Make<movementscript>();
+        (double, double) Velocity() => (System.Math.Round(body.linearVelocity.x, 3), System.Math.Round(body.linearVelocity.y, 3));
         Engine.Frame(0.1f, "w", "d");
-        Assert.Equal((5f, 5f), (body.linearVelocity.x, body.linearVelocity.y));
+        Assert.Equal((3.536, 3.536), Velocity());
         Engine.Frame(0.1f, "s", "a");
-        Assert.Equal((-5f, -5f), (body.linearVelocity.x, body.linearVelocity.y));
+        Assert.Equal((-3.536, -3.536), Velocity());
         Engine.Frame(0.1f);
-        Assert.Equal((0f, 0f), (body.linearVelocity.x, body.linearVelocity.y));
+        Assert.Equal((0.0, 0.0), Velocity());
         Assert.Single(log.ToString().Split('\n'), line => line.Contains("Error: Rigidbody2D component not found"));
     }
 
