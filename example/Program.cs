@@ -29,7 +29,7 @@ public static class Program
             player.AddComponent<movementscript>();
             var gun = player.AddComponent<createbulletsometrhing>();
             gun.prefabToSpawn = bullet;
-            gun.spawnOffset = new Vector3(0, 1, 0);
+            gun.spawnOffset = Vector3.up;
             new GameObject("Spawner").AddComponent<enemnyspawner>().enemyPrefab = enemy;
             var counter = new GameObject("Kill Counter");
             Engine.SetField(counter.AddComponent<immegrentkillcount>(), "tmpText", counter.AddComponent<TextMeshProUGUI>());

@@ -43,7 +43,7 @@ public class GameTests
     {
         var gun = Make<createbulletsometrhing>();
         gun.transform.position = new Vector3(2, 0, 0);
-        gun.spawnOffset = new Vector3(0, 1, 0);
+        gun.spawnOffset = Vector3.up;
         gun.prefabToSpawn = Engine.Prefab("bullet");
         Engine.Frame(0.1f, "space");
         Engine.Frame(0.1f, "space");
